@@ -636,6 +636,31 @@ namespace SaveMe
             }
         }
 
+        private void OnTimedEvent(object source, ElapsedEventArgs e)
+        {
+            if (!FlagAutoSave)
+                return;
+
+            Words.Documents docs = null;
+
+            try
+            {
+                docs = WordApp.Documents;
+                foreach (Words.Document doc in docs)
+                {
+                    TakeAutomaticBackup(doc);
+                }
+            }
+            catch (Exception ecx)
+            {
+                loggerError.Info("OnTimedEvent " + ecx.Message);
+            }
+            finally
+            {
+                if (docs != null) { Marshal.ReleaseComObject(docs); docs = null; };
+            }
+        }
+
         private void TakeAutomaticBackup(Words.Document currentDoc)
         {
             // If expired return so no backup will be taken
@@ -1333,7 +1358,7 @@ namespace SaveMe
                 string license = "";
                 try
                 {
-                    license = Microsoft.Win32.Registry.GetValue("HKEY_CURRENT_USER\\SOFTWARE\\SelraFen\\SaveMe!", "YourLicense", "").ToString();
+                    license = Microsoft.Win32.Registry.GetValue("HKEY_CURRENT_USER\\SOFTWARE\\Synergy USA llc\\SaveMe!", "YourLicense", "").ToString();
                 }
                 catch (Exception)
                 {
