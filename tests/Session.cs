@@ -22,6 +22,18 @@ namespace SaveMe.Tests
         public readonly Queue<string> Answers = new Queue<string>();
         public WordWindow.WordWindow Word;
 
+        public string Caption { get { return Word.Module.GetContainer().Components.OfType<ADXRibbonTab>().Single().Caption; } }
+
+        public static System.Timers.Timer Timer
+        {
+            get { return (System.Timers.Timer)typeof(AddinModule).GetField("aTimer", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null); }
+        }
+
+        public static string Docx(string folder)
+        {
+            return Path.Combine(Home, "SaveMe!", "Docx", folder);
+        }
+
         // live: begun behind the trial check, which offline always ends expired.
         public static void Run(bool live, Action<Session> test, params string[] files)
         {
