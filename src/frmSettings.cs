@@ -28,6 +28,9 @@ namespace SaveMe
 
         private void chkIgnoreDocumentsAsOutlookAttachments_CheckedChanged(object sender, EventArgs e)
         {
+            if (AddinModule.chkIgnoreDocumentsAsOutlookAttachments == chkIgnoreDocumentsAsOutlookAttachments.Checked)
+                return;
+
             AddinModule.chkIgnoreDocumentsAsOutlookAttachments = chkIgnoreDocumentsAsOutlookAttachments.Checked;
             SaveSetting("chkIgnoreDocumentsAsOutlookAttachments", chkIgnoreDocumentsAsOutlookAttachments.Checked);
         }
@@ -35,6 +38,9 @@ namespace SaveMe
 
         private void chkAutoSaveDocsWithoutName_CheckedChanged(object sender, EventArgs e)
         {
+            if (AddinModule.chkAutoSaveDocsWithoutName == chkAutoSaveDocsWithoutName.Checked)
+                return;
+
             AddinModule.chkAutoSaveDocsWithoutName = chkAutoSaveDocsWithoutName.Checked;
             SaveSetting("chkAutoSaveDocsWithoutName", chkAutoSaveDocsWithoutName.Checked);
         }
