@@ -236,6 +236,7 @@ namespace SaveMe
                     registryKey.SetAccessControl(regkeySecurity);
                 }
                 catch (Exception) { }
+                finally { if (registryKey != null) registryKey.Close(); }
             }
             catch (Exception) { }
         }
@@ -732,6 +733,8 @@ namespace SaveMe
                     string tmpFilenamePath = "";
                     string tmpSaveFilename = "";
                     tmpFilenamePath = SaveMeDocxPath + SaveMeFolderWithoutName;
+                    // A document without a name has no extension yet: it is saved as .docx, the file the checks below look for
+                    extension = ".docx";
 
                     tmpSaveFilename = tmpFilenamePath + tmpFirstWords;
 
@@ -751,7 +754,7 @@ namespace SaveMe
                     }
 
                     if (tmpSaveFilename == null || tmpSaveFilename == "") return;
-                    currentDoc.SaveAs(tmpSaveFilename, oMissing, oMissing, oMissing, oMissing, oMissing, oMissing, oMissing, oMissing, oMissing, oMissing, oMissing, oMissing, oMissing, oMissing, oMissing);
+                    currentDoc.SaveAs(tmpSaveFilename + extension, oMissing, oMissing, oMissing, oMissing, oMissing, oMissing, oMissing, oMissing, oMissing, oMissing, oMissing, oMissing, oMissing, oMissing, oMissing);
 
                     return;
                 }
@@ -879,7 +882,7 @@ namespace SaveMe
             }
             catch (Exception ecx)
             {
-                if (ErrorCode == 1)
+                if (ErrorCode == 1 && ecx is PathTooLongException)
                 {
                     MessageBox.Show("Please shorten the document filename, it has to be less than 250 chars or even less !!!", "Save Me!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
@@ -1002,8 +1005,9 @@ namespace SaveMe
             }
             catch (Exception)
             {
-                // The value is not a valid number set to default 15
+                // The value is not a valid number set to default 15, also in the registry
                 adxRibbonEditBoxAutoSaveMinutes.Text = "15";
+                Microsoft.Win32.Registry.SetValue("HKEY_CURRENT_USER\\SOFTWARE\\SelraFen\\SaveMe!", "adxRibbonEditBoxAutoSaveMinutes", "15");
                 AutoSaveMinutes = Int32.Parse(adxRibbonEditBoxAutoSaveMinutes.Text);
 
                 // Set the Interval to x minutes (x * 60 * 1000 milliseconds).
@@ -1335,9 +1339,10 @@ namespace SaveMe
 
                 // Get MotherBoard Serial
 
-                System.Management.ManagementObjectSearcher ComSerial = new System.Management.ManagementObjectSearcher("SELECT * FROM Win32_BaseBoard");
+                using System.Management.ManagementObjectSearcher ComSerial = new System.Management.ManagementObjectSearcher("SELECT * FROM Win32_BaseBoard");
                 string MotherBoard = "";
-                foreach (System.Management.ManagementObject wmi in ComSerial.Get())
+                using System.Management.ManagementObjectCollection Boards = ComSerial.Get();
+                foreach (System.Management.ManagementObject wmi in Boards)
                 {
                     try
                     {

@@ -117,10 +117,11 @@ namespace SaveMe
                 CurrentPathFileName = backupFolder == "" ? "" : backupFolder + "\\";
                 tmpOriginalFolderofCurrentDocument = CurrentPathFileName;
 
-                // Returning here leaves the grid empty but the dialog still opens.
+                // Returning here leaves the grid empty but the dialog still opens. An empty path means
+                // the helper has already shown its own message.
                 if (CurrentPathFileName == "" || Directory.Exists(CurrentPathFileName) == false)
                 {
-                    MessageBox.Show("No backups for this document yet !", "Save Me!", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    if (CurrentPathFileName != "") MessageBox.Show("No backups for this document yet !", "Save Me!", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                     // The listing below is skipped, so the dialog opens with an empty grid.
                     return;
@@ -221,25 +222,13 @@ namespace SaveMe
                     // user's open copy is never changed by the comparison.
                     docOriginal = docs.Add(strPathOriginal,
                        Type.Missing, Type.Missing, Type.Missing);
-                    docRevised = docs.Add(strPathRevised,
-                        Type.Missing, Type.Missing, Type.Missing);
-
-                    activeWin = app.ActiveWindow;
-                    activeView = activeWin.View;
-                    try
-                    {
-                        // Setting the markup mode can fail in some views; the comparison still
-                        // goes ahead without it.
-                        activeView.MarkupMode = Microsoft.Office.Interop.Word.WdRevisionsMode.wdInLineRevisions;
-                    }
-                    catch
-                    {
-
-                    }
 
                     // Set the algorithm options using the options object.  */
                     try
                     {
+                        docRevised = docs.Add(strPathRevised,
+                            Type.Missing, Type.Missing, Type.Missing);
+
                         // These are application-wide Word options, so the changed revision marks
                         // stay in effect after this dialog closes.
                         WordOptions = app.Options;
@@ -256,6 +245,21 @@ namespace SaveMe
                                         Microsoft.Office.Interop.Word.WdGranularity.wdGranularityWordLevel,
                                         true, true, true, true, true, true, true, true, true, true, "", false);
 
+                        // The new comparison document is now the active one: its window gets the
+                        // markup mode and the final view.
+                        activeWin = app.ActiveWindow;
+                        activeView = activeWin.View;
+                        try
+                        {
+                            // Setting the markup mode can fail in some views; the comparison still
+                            // goes ahead without it.
+                            activeView.MarkupMode = Microsoft.Office.Interop.Word.WdRevisionsMode.wdInLineRevisions;
+                        }
+                        catch
+                        {
+
+                        }
+
                         try
                         {
                             activeView.RevisionsView = Microsoft.Office.Interop.Word.WdRevisionsView.wdRevisionsViewFinal;
@@ -264,12 +268,6 @@ namespace SaveMe
                         {
 
                         }
-
-                        // Close the original and the revised documents.  */
-                        docRevised.Close(false, missing, missing);
-                        // The two temporary documents are closed without saving, leaving only the
-                        // new comparison document open.
-                        docOriginal.Close(false, missing, missing);
                     }
                     
                     catch (Exception Err)
@@ -277,6 +275,14 @@ namespace SaveMe
                         AddinModule.loggerError.Error(Err.Message);
                         MessageBox.Show(Err.Message, "Save Me!", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
+                    }
+                    finally
+                    {
+                        // Close the original and the revised documents.  */
+                        if (docRevised != null) docRevised.Close(false, missing, missing);
+                        // The two temporary documents are closed without saving, also when the
+                        // comparison fails, leaving only the new comparison document open.
+                        docOriginal.Close(false, missing, missing);
                     }
 
                 }

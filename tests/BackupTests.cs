@@ -48,9 +48,11 @@ namespace SaveMe.Tests
             {
                 s.Word.Word.Documents.Add().Text = "Notes about things";
                 s.Word.Word.Documents.Open(attachment);
+                s.Word.Word.Documents.Add().Text = "Notes about things";
                 RaiseTimer();
                 Assert.Equal("named text", File.ReadAllText(Directory.GetFiles(Session.Docx("Auto")).Single()));
                 Assert.Equal("Notes about things", File.ReadAllText(Path.Combine(Session.Docx("_WithoutName"), "Notes about things.docx")));
+                Assert.True(File.Exists(Path.Combine(Session.Docx("_WithoutName"), "Notes about things (1).docx")));
                 Assert.False(Directory.Exists(Session.Docx("Mail")));
 
                 s.Word.Perform("Auto Save");

@@ -52,7 +52,11 @@ namespace SaveMe.Tests
                 s.Word.Perform("Every Minutes:", "x");
                 Assert.Equal(15 * 60 * 1000, Session.Timer.Interval);
                 Assert.Equal("15", s.Ribbon<ADXRibbonEditBox>("Every Minutes:").Text);
+
+                s.Word.Perform("Every Minutes:", "0");
+                Assert.Equal("15", Registry.GetValue(Session.Key, "adxRibbonEditBoxAutoSaveMinutes", null));
             });
+            Session.Run(false, s => Assert.True(Session.Timer.Enabled));
         }
 
         [Fact]
