@@ -222,15 +222,13 @@ namespace SaveMe
             try
             {
                 string v = System.Environment.UserDomainName + "\\" + System.Environment.UserName;
-                Microsoft.Win32.RegistryKey key = null;
-                key = Microsoft.Win32.Registry.CurrentUser;
+                Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser;
 
                 Microsoft.Win32.RegistryKey registryKey = null;
                 System.Security.AccessControl.RegistrySecurity regkeySecurity = new System.Security.AccessControl.RegistrySecurity();
 
                 try
                 {
-                    regkeySecurity = new System.Security.AccessControl.RegistrySecurity();
                     regkeySecurity.AddAccessRule(new System.Security.AccessControl.RegistryAccessRule(v, System.Security.AccessControl.RegistryRights.FullControl, System.Security.AccessControl.InheritanceFlags.None, System.Security.AccessControl.PropagationFlags.None, System.Security.AccessControl.AccessControlType.Deny));
                     registryKey = key.OpenSubKey("Software\\Microsoft\\Office\\" + sOfficeVersion + "\\Word\\Reading Locations", true);
                     registryKey.SetAccessControl(regkeySecurity);
@@ -335,8 +333,7 @@ namespace SaveMe
         {
             try
             {
-                DirectoryInfo tmpDirectory;
-                tmpDirectory = Directory.CreateDirectory(SaveMeDocxPath);
+                Directory.CreateDirectory(SaveMeDocxPath);
             }
 
             catch (System.Exception) { }
@@ -626,8 +623,8 @@ namespace SaveMe
                 int MaxFilePathSize = 252;
                 int TotalFolderSize = 0;
                 TotalFolderSize = ProfilePath.Length + PostFix.Length + Extras.Length;
-                int MaxDocumnetNameSize = MaxFilePathSize - TotalFolderSize;
-                int MaxAvailableSizeForFilenameAndExtension = (int)MaxDocumnetNameSize / 2;
+                int MaxDocumentNameSize = MaxFilePathSize - TotalFolderSize;
+                int MaxAvailableSizeForFilenameAndExtension = MaxDocumentNameSize / 2;
 
                 return MaxAvailableSizeForFilenameAndExtension;
             }
@@ -1050,18 +1047,13 @@ namespace SaveMe
                     try
                     {
                         dynamic oApp, oMsg, oAttachment;
-                        string tmpMessage = "";
-
-                        string folder = Path.GetDirectoryName(System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName);
 
                         // create the Outlook application.
                         oApp = Activator.CreateInstance(Type.GetTypeFromProgID("Outlook.Application"));
                         // create a new mail item.
                         oMsg = oApp.CreateItem(0);
 
-                        tmpMessage = "Please review the attached log files...";
-
-                        oMsg.Subject = tmpMessage;
+                        oMsg.Subject = "Please review the attached log files...";
 
                         oMsg.Body = "Please review the attached log files...";
                         // Add an attachment.
@@ -1192,9 +1184,6 @@ namespace SaveMe
             if (adxRibbonDropDownAutoSaves.SelectedItemId == "") { MessageBox.Show("Please select a date period first.", "Save Me!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk); return; }
             try
             {
-                System.Globalization.CultureInfo currentCulture = null;
-                currentCulture = System.Globalization.CultureInfo.InstalledUICulture;
-
                 string sl = "";
 
                 if (System.Globalization.CultureInfo.CurrentUICulture.ToString().ToLower().Contains("en"))
