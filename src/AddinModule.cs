@@ -221,7 +221,7 @@ namespace SaveMe
         {
             try
             {
-                string v = System.Environment.UserDomainName + "\\" + System.Environment.UserName;
+                string userAccount = System.Environment.UserDomainName + "\\" + System.Environment.UserName;
                 Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser;
 
                 Microsoft.Win32.RegistryKey registryKey = null;
@@ -229,7 +229,7 @@ namespace SaveMe
 
                 try
                 {
-                    regkeySecurity.AddAccessRule(new System.Security.AccessControl.RegistryAccessRule(v, System.Security.AccessControl.RegistryRights.FullControl, System.Security.AccessControl.InheritanceFlags.None, System.Security.AccessControl.PropagationFlags.None, System.Security.AccessControl.AccessControlType.Deny));
+                    regkeySecurity.AddAccessRule(new System.Security.AccessControl.RegistryAccessRule(userAccount, System.Security.AccessControl.RegistryRights.FullControl, System.Security.AccessControl.InheritanceFlags.None, System.Security.AccessControl.PropagationFlags.None, System.Security.AccessControl.AccessControlType.Deny));
                     registryKey = key.OpenSubKey("Software\\Microsoft\\Office\\" + sOfficeVersion + "\\Word\\Reading Locations", true);
                     registryKey.SetAccessControl(regkeySecurity);
                 }
@@ -1184,91 +1184,91 @@ namespace SaveMe
             if (adxRibbonDropDownAutoSaves.SelectedItemId == "") { MessageBox.Show("Please select a date period first.", "Save Me!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk); return; }
             try
             {
-                string sl = "";
+                string datePeriod = "";
 
                 if (System.Globalization.CultureInfo.CurrentUICulture.ToString().ToLower().Contains("en"))
                 {
-                    if (adxRibbonDropDownAutoSaves.SelectedItemId == "Today") sl = "today";
-                    else if (adxRibbonDropDownAutoSaves.SelectedItemId == "Yesterday") sl = "yesterday";
-                    else if (adxRibbonDropDownAutoSaves.SelectedItemId == "This week") sl = "this week";
-                    else if (adxRibbonDropDownAutoSaves.SelectedItemId == "This month") sl = "this month";
-                    else if (adxRibbonDropDownAutoSaves.SelectedItemId == "This year") sl = "this year";
+                    if (adxRibbonDropDownAutoSaves.SelectedItemId == "Today") datePeriod = "today";
+                    else if (adxRibbonDropDownAutoSaves.SelectedItemId == "Yesterday") datePeriod = "yesterday";
+                    else if (adxRibbonDropDownAutoSaves.SelectedItemId == "This week") datePeriod = "this week";
+                    else if (adxRibbonDropDownAutoSaves.SelectedItemId == "This month") datePeriod = "this month";
+                    else if (adxRibbonDropDownAutoSaves.SelectedItemId == "This year") datePeriod = "this year";
                     else if (adxRibbonDropDownAutoSaves.SelectedItemId == "Last week")
                     {
-                        sl = "last week";
+                        datePeriod = "last week";
                     }
                     else if (adxRibbonDropDownAutoSaves.SelectedItemId == "Last two weeks")
                     {
                         DateTime today = DateTime.UtcNow;
                         today = today.AddDays(-14);
-                        string Degrees = today.ToShortDateString();
-                        string ErrorChars = "..";
+                        string twoWeeksAgo = today.ToShortDateString();
+                        string rangeSeparator = "..";
                         today = DateTime.UtcNow;
-                        sl = Degrees + ErrorChars + today.ToShortDateString();
+                        datePeriod = twoWeeksAgo + rangeSeparator + today.ToShortDateString();
                     }
                     else if (adxRibbonDropDownAutoSaves.SelectedItemId == "Last month")
                     {
-                        sl = "past month";
+                        datePeriod = "past month";
                     }
                     else if (adxRibbonDropDownAutoSaves.SelectedItemId == "Last year")
                     {
-                        sl = "last year";
+                        datePeriod = "last year";
                     }
 
 
-                    string x1 = Uri.EscapeDataString(SaveMeDocxPath);
-                    string x2 = Uri.EscapeDataString("*.doc* AND date:" + sl);
+                    string location = Uri.EscapeDataString(SaveMeDocxPath);
+                    string query = Uri.EscapeDataString("*.doc* AND date:" + datePeriod);
 
-                    string cmd = "search:query=" + x2 + "&crumb=location:" + x1 +
+                    string cmd = "search:query=" + query + "&crumb=location:" + location +
                         "&LastModifiedTime=today";
                     System.Diagnostics.Process.Start(new ProcessStartInfo(cmd));
 
                 }
                 else if (System.Globalization.CultureInfo.CurrentUICulture.ToString().ToLower().Contains("gr"))
                 {
-                    if (adxRibbonDropDownAutoSaves.SelectedItemId == "Today") sl = "Σήμερα";
-                    else if (adxRibbonDropDownAutoSaves.SelectedItemId == "Yesterday") sl = "χθες";
-                    else if (adxRibbonDropDownAutoSaves.SelectedItemId == "This week") sl = "αυτήν την εβδομάδα";
-                    else if (adxRibbonDropDownAutoSaves.SelectedItemId == "This month") sl = "αυτόν το μήνα";
-                    else if (adxRibbonDropDownAutoSaves.SelectedItemId == "This year") sl = "αυτόν το χρόνο";
+                    if (adxRibbonDropDownAutoSaves.SelectedItemId == "Today") datePeriod = "Σήμερα";
+                    else if (adxRibbonDropDownAutoSaves.SelectedItemId == "Yesterday") datePeriod = "χθες";
+                    else if (adxRibbonDropDownAutoSaves.SelectedItemId == "This week") datePeriod = "αυτήν την εβδομάδα";
+                    else if (adxRibbonDropDownAutoSaves.SelectedItemId == "This month") datePeriod = "αυτόν το μήνα";
+                    else if (adxRibbonDropDownAutoSaves.SelectedItemId == "This year") datePeriod = "αυτόν το χρόνο";
                     else if (adxRibbonDropDownAutoSaves.SelectedItemId == "Last week")
                     {
-                        sl = "προηγούμενη εβδομάδα";
+                        datePeriod = "προηγούμενη εβδομάδα";
                     }
                     else if (adxRibbonDropDownAutoSaves.SelectedItemId == "Last two weeks")
                     {
                         DateTime today = DateTime.UtcNow;
                         today = today.AddDays(-14);
-                        string Degrees = today.ToShortDateString();
-                        string ErrorChars = "..";
+                        string twoWeeksAgo = today.ToShortDateString();
+                        string rangeSeparator = "..";
                         today = DateTime.UtcNow;
-                        sl = Degrees + ErrorChars + today.ToShortDateString();
+                        datePeriod = twoWeeksAgo + rangeSeparator + today.ToShortDateString();
                     }
                     else if (adxRibbonDropDownAutoSaves.SelectedItemId == "Last month")
                     {
-                        sl = "προηγούμενος μήνας";
+                        datePeriod = "προηγούμενος μήνας";
                     }
                     else if (adxRibbonDropDownAutoSaves.SelectedItemId == "Last year")
                     {
-                        sl = "προηγούμενος χρόνος";
+                        datePeriod = "προηγούμενος χρόνος";
                     }
 
-                    string x1 = Uri.EscapeDataString(SaveMeDocxPath);
+                    string location = Uri.EscapeDataString(SaveMeDocxPath);
 
-                    bool hasNumbers = sl.Any(c => char.IsDigit(c));
+                    bool hasNumbers = datePeriod.Any(c => char.IsDigit(c));
                     if (hasNumbers)
                     {
-                        string x2 = Uri.EscapeDataString("*.doc* ΚΑΙ ημερομηνίατροποποίησης:");
-                        string cmd = "search:query=" + x2;
-                        string x4 = "&crumb=location:" + x1 + "&LastModifiedTime=today";
+                        string query = Uri.EscapeDataString("*.doc* ΚΑΙ ημερομηνίατροποποίησης:");
+                        string cmd = "search:query=" + query;
+                        string crumb = "&crumb=location:" + location + "&LastModifiedTime=today";
 
-                        System.Diagnostics.Process.Start(new ProcessStartInfo(HttpUtility.UrlDecode(cmd) + Uri.EscapeDataString(sl) + HttpUtility.UrlDecode(x4)));
+                        System.Diagnostics.Process.Start(new ProcessStartInfo(HttpUtility.UrlDecode(cmd) + Uri.EscapeDataString(datePeriod) + HttpUtility.UrlDecode(crumb)));
                     }
                     else
                     {
-                        string x2 = Uri.EscapeDataString("*.doc* ΚΑΙ ημερομηνίατροποποίησης:" + sl);
+                        string query = Uri.EscapeDataString("*.doc* ΚΑΙ ημερομηνίατροποποίησης:" + datePeriod);
 
-                        string cmd = "search:query=" + x2 + "&crumb=location:" + x1 +
+                        string cmd = "search:query=" + query + "&crumb=location:" + location +
                             "&LastModifiedTime=today";
 
                         System.Diagnostics.Process.Start(new ProcessStartInfo(HttpUtility.UrlDecode(cmd)));
