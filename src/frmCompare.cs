@@ -38,8 +38,7 @@ namespace SaveMe
             Document activeDocument = null;
             try
             {
-                AddinModule m = AddinModule.CurrentInstance;
-                Microsoft.Office.Interop.Word._Application app = m.WordApp;
+                Microsoft.Office.Interop.Word._Application app = AddinModule.CurrentInstance.WordApp;
 
                 activeDocument = app.ActiveDocument;
                 string FileFullName = "";
@@ -182,8 +181,7 @@ namespace SaveMe
             Microsoft.Office.Interop.Word.View activeView = null;
             try
             {
-                AddinModule m = AddinModule.CurrentInstance;
-                Microsoft.Office.Interop.Word._Application app = m.WordApp;
+                Microsoft.Office.Interop.Word._Application app = AddinModule.CurrentInstance.WordApp;
 
                 activeDocument = app.ActiveDocument;
                 // An unsaved document has an empty Path and no backup folder to compare against.
@@ -199,10 +197,7 @@ namespace SaveMe
                 }
 
                 // With no row selected nothing is compared, but the form still closes at the end.
-                if (dataGridView1.SelectedRows.Count == 0)
-                {
-                }
-                else
+                if (dataGridView1.SelectedRows.Count > 0)
                 {
                     string strPathOriginal = activeDocument.Path + "\\" + activeDocument.Name;
 
@@ -214,7 +209,7 @@ namespace SaveMe
 
                     object missing = System.Reflection.Missing.Value;
 
-                    // Create  a new, blank Word document and open the documents for comparison  */
+                    // Open the documents for comparison
 
                     docs = app.Documents;
                     
@@ -223,7 +218,7 @@ namespace SaveMe
                     docOriginal = docs.Add(strPathOriginal,
                        Type.Missing, Type.Missing, Type.Missing);
 
-                    // Set the algorithm options using the options object.  */
+                    // Set the algorithm options using the options object.
                     try
                     {
                         docRevised = docs.Add(strPathRevised,
@@ -278,7 +273,7 @@ namespace SaveMe
                     }
                     finally
                     {
-                        // Close the original and the revised documents.  */
+                        // Close the original and the revised documents.
                         if (docRevised != null) docRevised.Close(false, missing, missing);
                         // The two temporary documents are closed without saving, also when the
                         // comparison fails, leaving only the new comparison document open.
