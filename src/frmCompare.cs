@@ -17,7 +17,7 @@ namespace SaveMe
         private System.Windows.Forms.Button buttonCompare;
         private System.Windows.Forms.DataGridViewTextBoxColumn FileName;
 
-        string tmpOriginalFolderofCurrentDocument = "";
+        string tmpBackupFolderofCurrentDocument = "";
         string tmpPathRevisedDocument = "";
 
         private System.ComponentModel.IContainer components = null;
@@ -114,7 +114,7 @@ namespace SaveMe
                 // its directory, so the listing covers the backup folder itself rather than its
                 // parent.
                 CurrentPathFileName = backupFolder == "" ? "" : backupFolder + "\\";
-                tmpOriginalFolderofCurrentDocument = CurrentPathFileName;
+                tmpBackupFolderofCurrentDocument = CurrentPathFileName;
 
                 // Returning here leaves the grid empty but the dialog still opens. An empty path means
                 // the helper has already shown its own message.
@@ -174,8 +174,8 @@ namespace SaveMe
         { 
             Document activeDocument=null;
             Documents docs = null;
-            Document docOriginal = null;
-            Document docRevised = null;
+            Document docCurrent = null;
+            Document docBackup = null;
             Options WordOptions = null;
             Window activeWin= null;
             Microsoft.Office.Interop.Word.View activeView = null;
@@ -199,13 +199,13 @@ namespace SaveMe
                 // With no row selected nothing is compared, but the form still closes at the end.
                 if (dataGridView1.SelectedRows.Count > 0)
                 {
-                    string strPathOriginal = activeDocument.Path + "\\" + activeDocument.Name;
+                    string strPathCurrent = activeDocument.Path + "\\" + activeDocument.Name;
 
                     DataGridViewRow xr = dataGridView1.SelectedRows[0];
 
-                    // tmpOriginalFolderofCurrentDocument already ends with a separator, so the
+                    // tmpBackupFolderofCurrentDocument already ends with a separator, so the
                     // file name is appended directly.
-                    string strPathRevised = tmpOriginalFolderofCurrentDocument + xr.Cells["FileName"].Value.ToString();
+                    string strPathBackup = tmpBackupFolderofCurrentDocument + xr.Cells["FileName"].Value.ToString();
 
                     object missing = System.Reflection.Missing.Value;
 
@@ -215,13 +215,13 @@ namespace SaveMe
                     
                     // Documents.Add with a path opens a new document based on that file, so the
                     // user's open copy is never changed by the comparison.
-                    docOriginal = docs.Add(strPathOriginal,
+                    docCurrent = docs.Add(strPathCurrent,
                        Type.Missing, Type.Missing, Type.Missing);
 
                     // Set the algorithm options using the options object.
                     try
                     {
-                        docRevised = docs.Add(strPathRevised,
+                        docBackup = docs.Add(strPathBackup,
                             Type.Missing, Type.Missing, Type.Missing);
 
                         // These are application-wide Word options, so the changed revision marks
@@ -235,7 +235,7 @@ namespace SaveMe
                         // The backup is passed as the original and the open document as the
                         // revised copy, so the new document shows edits made since that backup;
                         // reversing the arguments would flip insertions and deletions.
-                        app.CompareDocuments(docRevised, docOriginal,
+                        app.CompareDocuments(docBackup, docCurrent,
                                         Microsoft.Office.Interop.Word.WdCompareDestination.wdCompareDestinationNew,
                                         Microsoft.Office.Interop.Word.WdGranularity.wdGranularityWordLevel,
                                         true, true, true, true, true, true, true, true, true, true, "", false);
@@ -273,11 +273,11 @@ namespace SaveMe
                     }
                     finally
                     {
-                        // Close the original and the revised documents.
-                        if (docRevised != null) docRevised.Close(false, missing, missing);
+                        // Close the copies of the current document and of the backup.
+                        if (docBackup != null) docBackup.Close(false, missing, missing);
                         // The two temporary documents are closed without saving, also when the
                         // comparison fails, leaving only the new comparison document open.
-                        docOriginal.Close(false, missing, missing);
+                        docCurrent.Close(false, missing, missing);
                     }
 
                 }
@@ -292,15 +292,15 @@ namespace SaveMe
             {
                 // Every COM reference taken in this method is released here so Word does not keep
                 // hidden references alive after the dialog closes.
-                if (docRevised != null)
+                if (docBackup != null)
                 {
-                    Marshal.ReleaseComObject(docRevised);
-                    docRevised = null;
+                    Marshal.ReleaseComObject(docBackup);
+                    docBackup = null;
                 }
-                if (docOriginal != null)
+                if (docCurrent != null)
                 {
-                    Marshal.ReleaseComObject(docOriginal);
-                    docOriginal = null;
+                    Marshal.ReleaseComObject(docCurrent);
+                    docCurrent = null;
                 }
                 if (docs != null)
                 {
