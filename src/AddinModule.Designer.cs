@@ -7,7 +7,7 @@ namespace SaveMe
         private AddinExpress.MSO.ADXKeyboardShortcut adxKeyboardShortcutBackupNow;
         private AddinExpress.MSO.ADXRibbonTab adxRibbonTab;
         private AddinExpress.MSO.ADXRibbonGroup adxRibbonGroup1;
-        private AddinExpress.MSO.ADXRibbonButton adxRibbonButtonTakeBackupNo;
+        private AddinExpress.MSO.ADXRibbonButton adxRibbonButtonTakeBackupNow;
         private AddinExpress.MSO.ADXRibbonButton adxRibbonButtonShowCurrentDocumentsBackup;
         private AddinExpress.MSO.ADXRibbonSeparator adxRibbonSeparator1;
         private AddinExpress.MSO.ADXRibbonGroup adxRibbonGroup2;
@@ -69,7 +69,7 @@ namespace SaveMe
             this.adxKeyboardShortcutBackupNow = new AddinExpress.MSO.ADXKeyboardShortcut(this.components);
             this.adxRibbonTab = new AddinExpress.MSO.ADXRibbonTab(this.components);
             this.adxRibbonGroup1 = new AddinExpress.MSO.ADXRibbonGroup(this.components);
-            this.adxRibbonButtonTakeBackupNo = new AddinExpress.MSO.ADXRibbonButton(this.components);
+            this.adxRibbonButtonTakeBackupNow = new AddinExpress.MSO.ADXRibbonButton(this.components);
             this.adxRibbonSeparator1 = new AddinExpress.MSO.ADXRibbonSeparator(this.components);
             this.adxRibbonButtonShowCurrentDocumentsBackup = new AddinExpress.MSO.ADXRibbonButton(this.components);
             this.adxRibbonSeparator4 = new AddinExpress.MSO.ADXRibbonSeparator(this.components);
@@ -136,7 +136,7 @@ namespace SaveMe
             // adxRibbonGroup1
             // 
             this.adxRibbonGroup1.Caption = "Current Document";
-            this.adxRibbonGroup1.Controls.Add(this.adxRibbonButtonTakeBackupNo);
+            this.adxRibbonGroup1.Controls.Add(this.adxRibbonButtonTakeBackupNow);
             this.adxRibbonGroup1.Controls.Add(this.adxRibbonSeparator1);
             this.adxRibbonGroup1.Controls.Add(this.adxRibbonButtonShowCurrentDocumentsBackup);
             this.adxRibbonGroup1.Controls.Add(this.adxRibbonSeparator4);
@@ -145,16 +145,16 @@ namespace SaveMe
             this.adxRibbonGroup1.ImageTransparentColor = System.Drawing.Color.Transparent;
             this.adxRibbonGroup1.Ribbons = AddinExpress.MSO.ADXRibbons.msrWordDocument;
             // 
-            // adxRibbonButtonTakeBackupNo
+            // adxRibbonButtonTakeBackupNow
             // 
-            this.adxRibbonButtonTakeBackupNo.Caption = "Backup Now (Alt - A)";
-            this.adxRibbonButtonTakeBackupNo.Id = "adxRibbonButton_d943821d562a4fc1b7fba739ad0e1c8c";
-            this.adxRibbonButtonTakeBackupNo.ImageMso = "FileUpdate";
-            this.adxRibbonButtonTakeBackupNo.ImageTransparentColor = System.Drawing.Color.Transparent;
-            this.adxRibbonButtonTakeBackupNo.Ribbons = AddinExpress.MSO.ADXRibbons.msrWordDocument;
-            this.adxRibbonButtonTakeBackupNo.ScreenTip = "Click to take a backup of current document.";
-            this.adxRibbonButtonTakeBackupNo.Size = AddinExpress.MSO.ADXRibbonXControlSize.Large;
-            this.adxRibbonButtonTakeBackupNo.OnClick += new AddinExpress.MSO.ADXRibbonOnAction_EventHandler(this.adxRibbonButtonTakeBackupNo_OnClick);
+            this.adxRibbonButtonTakeBackupNow.Caption = "Backup Now (Alt - A)";
+            this.adxRibbonButtonTakeBackupNow.Id = "adxRibbonButton_d943821d562a4fc1b7fba739ad0e1c8c";
+            this.adxRibbonButtonTakeBackupNow.ImageMso = "FileUpdate";
+            this.adxRibbonButtonTakeBackupNow.ImageTransparentColor = System.Drawing.Color.Transparent;
+            this.adxRibbonButtonTakeBackupNow.Ribbons = AddinExpress.MSO.ADXRibbons.msrWordDocument;
+            this.adxRibbonButtonTakeBackupNow.ScreenTip = "Click to take a backup of current document.";
+            this.adxRibbonButtonTakeBackupNow.Size = AddinExpress.MSO.ADXRibbonXControlSize.Large;
+            this.adxRibbonButtonTakeBackupNow.OnClick += new AddinExpress.MSO.ADXRibbonOnAction_EventHandler(this.adxRibbonButtonTakeBackupNow_OnClick);
             // 
             // adxRibbonSeparator1
             // 

@@ -1081,7 +1081,7 @@ namespace SaveMe
         }
 
 
-        private void adxRibbonButtonTakeBackupNo_OnClick(object sender, IRibbonControl control, bool pressed)
+        private void adxRibbonButtonTakeBackupNow_OnClick(object sender, IRibbonControl control, bool pressed)
         {
             TakeBackupNow();
         }
